@@ -244,6 +244,7 @@ public class Gameplay : MonoBehaviour {
 				if (TransitionSystem.endRoundTransitionGrown) { //when big
 					TransitionSystem.endRoundTransitionGrown = false;
 					RoundEnd ();
+					exitGameplayToMenuComplete = true;
 					roundEndTransitionTimer = 30.0f;
 				}
 			} else if (roundEndTransitionTimer > 31.25f) {

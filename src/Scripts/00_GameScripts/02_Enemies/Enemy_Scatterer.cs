@@ -159,6 +159,11 @@ public class Enemy_Scatterer : MonoBehaviour
                     GameObject newBomb3 = Instantiate(bomb, bombSpawn04.transform.position, bombSpawn04.transform.rotation);
                     GameObject newBomb4 = Instantiate(bomb, bombSpawn05.transform.position, bombSpawn05.transform.rotation);
                     AudioManager.Instance.PlaneDropBombSplit();
+                    bombSpawn01.SetActive(false);
+                    bombSpawn02.SetActive(false);
+                    bombSpawn03.SetActive(false);
+                    bombSpawn04.SetActive(false);
+                    bombSpawn05.SetActive(false);
                 }
             }
         }
