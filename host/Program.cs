@@ -76,7 +76,7 @@ static class Program
         Console.WriteLine("menus: " + string.Join(" ", menus));
         var highlighted = typeof(GUIManager).GetFields().Where(f => f.FieldType == typeof(GameObject))
             .Select(f => (GameObject)f.GetValue(gui))
-            .Where(go => go && Engine.ActiveInHierarchy(go) && go.transform.parent != null && !menusOf(gui).Contains(go) && HasActiveHighlight(go))
+            .Where(go => go && Engine.ActiveInHierarchy(go) && go.tag == "Button" && HasActiveHighlight(go))
             .Select(go => go.name);
         Console.WriteLine("highlighted: " + string.Join(" ", highlighted));
         foreach (var go in live.Where(g => g.tag == "Button"))
@@ -95,6 +95,8 @@ static class Program
             Gameplay.gamePause, Time.timeScale,
             string.Join(" ", typeof(Gameplay).GetFields(BindingFlags.Public | BindingFlags.Static)
                 .Where(f => Regex.IsMatch(f.Name, "^powerup0\\dActive$") && (bool)f.GetValue(null)).Select(f => f.Name.Substring(5, 3)))));
+        Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "audio: music {0} pitch {1:0.00} effects {2}",
+            Scene.Audio.GameMusicPlayer.volume, Scene.Audio.GameMusicPlayer.pitch, Scene.Audio.EffectsPlayer[0].volume));
         foreach (var go in live.Where(g => g.tag.StartsWith("Enemy") && g.tag != "EnemyMissileExplosion"))
             Console.WriteLine("enemy " + go.tag + " " + go.transform.parent?.name + " " + Pos(go));
         var counts = live.SelectMany(g => Engine.Components(g)).OfType<MonoBehaviour>().Where(b => b.enabled)
@@ -103,8 +105,6 @@ static class Program
         Console.WriteLine("save: " + string.Join(" ", typeof(SaveManager).GetFields(BindingFlags.Public | BindingFlags.Static)
             .Select(f => f.Name + "=" + Convert.ToString(f.GetValue(null), CultureInfo.InvariantCulture))));
     }
-
-    static GameObject[] menusOf(GUIManager gui) => new[] { gui.splash, gui.mainMenu, gui.optionsMenu, gui.gameGUI, gui.upgradeMenu, gui.pauseMenu };
 
     static bool HasActiveHighlight(GameObject go)
     {
