@@ -51,3 +51,17 @@ public class MenuTests
         Assert.Single(Regex.Matches(run.Out, "scripts:"));
     }
 }
+
+public class AttractModeTests
+{
+    [Fact]
+    public void MenuMissilesFlyBehindTheMenusAndAreGoneInARound()
+    {
+        var run = HostRun.Play(HostRun.NewData(), "wait 20;show;key return;wait 3;show");
+        var scripts = System.Array.FindAll(run.Out.Split('\n'), l => l.StartsWith("scripts:"));
+        Assert.Matches("Menu_Missile [1-9]", scripts[0]);
+        Assert.Matches("Menu_MissileExplosion [1-9]", scripts[0]);
+        Assert.DoesNotMatch("Menu_Missile \\d", scripts[1]);
+        Assert.Contains("gameOn True", run.Last("round:"));
+    }
+}
