@@ -87,14 +87,14 @@ static class Program
             if (t != null && t.text.Length > 0) Console.WriteLine("text " + go.name + ": \"" + t.text.Replace("\n", "\\n") + "\" color " + t.color);
         }
         Console.WriteLine(string.Format(CultureInfo.InvariantCulture,
-            "round: gameOn {0} score {1} cities {2} silos {3} ready {4}{5}{6} paused {7} timeScale {8} powerups [{9}]",
+            "round: gameOn {0} score {1} cities {2} silos {3} ready {4}{5}{6} paused {7} timeScale {8} powerups [{9}] crosshair {10}",
             Gameplay.gameOn, Gameplay.playerScore,
             new[] { Gameplay.target01, Gameplay.target02, Gameplay.target03, Gameplay.target04, Gameplay.target05, Gameplay.target06 }.Count(b => b),
             new[] { Gameplay.target07, Gameplay.target08, Gameplay.target09 }.Count(b => b),
             Gameplay.missileSiloLeftReady ? "L" : "-", Gameplay.missileSiloCenterReady ? "C" : "-", Gameplay.missileSiloRightReady ? "R" : "-",
             Gameplay.gamePause, Time.timeScale,
             string.Join(" ", typeof(Gameplay).GetFields(BindingFlags.Public | BindingFlags.Static)
-                .Where(f => Regex.IsMatch(f.Name, "^powerup0\\dActive$") && (bool)f.GetValue(null)).Select(f => f.Name.Substring(5, 3)))));
+                .Where(f => Regex.IsMatch(f.Name, "^powerup0\\dActive$") && (bool)f.GetValue(null)).Select(f => f.Name.Substring(5, 3))), Pos(Scene.Crosshair)));
         Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "audio: music {0} pitch {1:0.00} effects {2}",
             Scene.Audio.GameMusicPlayer.volume, Scene.Audio.GameMusicPlayer.pitch, Scene.Audio.EffectsPlayer[0].volume));
         foreach (var go in live.Where(g => g.tag.StartsWith("Enemy") && g.tag != "EnemyMissileExplosion"))

@@ -47,7 +47,7 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         internal float duration = 1f, elapsed;
-        internal bool loop, playOnAwake, playing;
+        internal bool loop, playing;
         public bool isPlaying => playing;
         public bool isStopped => !playing;
         public void Play() { playing = true; elapsed = 0f; }
