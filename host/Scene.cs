@@ -8,6 +8,7 @@ static partial class Scene
     public static GameObject CameraRig, MainCamera, Crosshair, MusicPlayer;
     public static GUIManager Gui;
     public static AudioManager Audio;
+    public static Gameplay Gameplay; // set by BuildGameplay, read by `show`
 
     public static void Build()
     {

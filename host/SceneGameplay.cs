@@ -326,7 +326,7 @@ static partial class Scene
 
             // ---- the Gameplay object and the round's scene ----
             var gp = Obj("Gameplay", null);
-            var g = Add<Gameplay>(gp);
+            var g = Scene.Gameplay = Add<Gameplay>(gp);
             g.mainCamera = MainCamera; g.GameMusicPlayer = MusicPlayer; g.crosshair = Crosshair;
             g.enemySpawnLocation = Obj("EnemySpawnLocation", gp, 0, SpawnY);
             g.enemyMissile = Root(normal); g.enemyMissileSpecial = new[] { Root(large), Root(small) };

@@ -126,7 +126,7 @@ static partial class Scene
         var bar = Spr("XPBar", it, 0, -1.2f);
         bar.transform.localScale = new Vector3(0, 1, 1);
         t.GetField(k + "XPBar").SetValue(up, bar);
-        t.GetField(k + "UpgradingParticle").SetValue(up, Ps("UpgradingParticle", it));
+        t.GetField(k + "UpgradingParticle").SetValue(up, Engine.Particles(Obj("UpgradingParticle", it), 1, true)); // runs until the spending stops it
         return it;
     }
 
