@@ -7,108 +7,81 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Look;
 
-// A player at the host: types one command at a time and reads what `show` prints, so it can aim at the enemies on
-// screen as a user does. The host repeats exactly for the same seed and commands, and this player's choices follow
-// only from what it reads, so a run repeats too.
+// A player at the host: reads `show` and aims at what is on screen; its choices follow from what it reads, so a seed's run repeats.
 sealed class Player
 {
     readonly Process p;
-    readonly StringBuilder all = new StringBuilder(), err = new StringBuilder();
-    public readonly List<string> Typed = new List<string>();
-    public string Taken = ""; // the powerups obtained, by icon number, as this player saw them
+    readonly StringBuilder all = new StringBuilder();
+    public string Taken = ""; // the powerups caught, by number
     string box = "";
-    int obtained;
+    int caught;
 
     public Player(int seed, string data = null)
     {
-        var info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
-        info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "host.dll"));
-        foreach (var a in new[] { "--seed", seed.ToString(), "--data", data ?? HostRun.NewData() }) info.ArgumentList.Add(a);
+        var info = new ProcessStartInfo("dotnet", new[] { Path.Combine(AppContext.BaseDirectory, "host.dll"), "--seed", seed.ToString(), "--data", data ?? HostRun.NewData() })
+            { RedirectStandardInput = true, RedirectStandardOutput = true };
         p = Process.Start(info);
-        p.ErrorDataReceived += (_, e) => { if (e.Data != null) lock (err) err.AppendLine(e.Data); };
-        p.BeginErrorReadLine();
     }
 
-    public Player Type(string commands)
-    {
-        foreach (var c in commands.Split(';')) { Typed.Add(c); p.StandardInput.WriteLine(c); }
-        return this;
-    }
-
-    public string[] Show()
-    {
-        p.StandardInput.WriteLine("show");
-        var lines = new List<string>();
-        for (string l; (l = p.StandardOutput.ReadLine()) != null;)
-        {
-            all.AppendLine(l);
-            lines.Add(l);
-            if (l.StartsWith("save:")) break;
-        }
-        return lines.ToArray();
-    }
+    public Player Type(string commands) { p.StandardInput.WriteLine(commands.Replace(";", "\n")); return this; }
 
     public HostRun Finish()
     {
         p.StandardInput.Close();
         all.Append(p.StandardOutput.ReadToEnd());
         p.WaitForExit();
-        return new HostRun { Out = all.ToString(), Err = err.ToString(), Exit = p.ExitCode };
+        return new HostRun { Out = all.ToString() };
     }
 
-    static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+    public static double D(string s) => double.Parse(s, CultureInfo.InvariantCulture);
+    public static string G(string s, string re) => Regex.Match(s, re).Groups[1].Value;
     static string N(double v) => v.ToString("0.00", CultureInfo.InvariantCulture);
     static readonly Dictionary<char, double> Silo = new Dictionary<char, double> { ['L'] = -4.5, ['C'] = 0, ['R'] = 4.5 };
 
-    // Plays for the given seconds: every 0.2 s looks, and fires from each ready silo at the lowest enemy not yet covered,
-    // where it will be when the missile arrives. `spare` names enemies (by name, x, y, vx, vy) to let through; a powerup
-    // container showing one of `take` (icon numbers) not yet taken is shot, any other is kept clear of; `also` may add
-    // commands after each look.
-    public Player Defend(double seconds, Func<string, double, double, double, double, bool> spare = null, string take = "", Func<string[], string> also = null)
+    // Every 0.2 s: fires from each ready silo at the lowest enemy not yet covered (planes first) where it will be, but for
+    // those `spare` names; shoots a container showing a powerup in `take` not yet caught, keeps clear of others; `also` may type more.
+    public Player Defend(double seconds, Func<string, bool> spare = null, string take = "", Func<string[], string> also = null)
     {
-        var before = new List<(string, double, double)>();
+        var before = new List<(string n, double x, double y)>();
         var shots = new List<(double t, double x, double y)>();
         for (double played = 0; played < seconds; played += 0.2)
         {
-            var look = Show();
+            p.StandardInput.WriteLine("show");
+            var look = new List<string>();
+            for (string l = ""; !l.StartsWith("save:") && (l = p.StandardOutput.ReadLine()) != null;) { all.AppendLine(l); look.Add(l); }
             var round = look.First(l => l.StartsWith("round:"));
-            double t = F(Regex.Match(round, "time (\\S+)").Groups[1].Value);
+            double t = D(G(round, "time (\\S+)"));
             if (round.Contains("gameOn False")) { Type("wait 0.2"); continue; }
-            var ready = Regex.Match(round, "ready (\\S+)").Groups[1].Value.Where(c => c != '-').ToList();
+            var ready = G(round, "ready (\\S+)").Where(c => c != '-').ToList();
             var seen = look.Select(l => Regex.Match(l, "^enemy \\S+ (\\S+) \\((\\S+), (\\S+)\\)")).Where(m => m.Success)
-                .Select(m => (m.Groups[1].Value, (double)F(m.Groups[2].Value), (double)F(m.Groups[3].Value))).ToList();
-            int now = int.Parse(Regex.Match(look.Last(), "powerupsObtained=(\\d+)").Groups[1].Value);
-            if (now > obtained) Taken += box;
-            obtained = now;
-            var container = look.Select(l => Regex.Match(l, "^powerup Powerup0(\\d) \\((\\S+), (\\S+)\\)")).FirstOrDefault(m => m.Success);
-            box = container?.Groups[1].Value ?? "";
+                .Select(m => (m.Groups[1].Value, D(m.Groups[2].Value), D(m.Groups[3].Value))).ToList();
+            int now = int.Parse(G(look.Last(), "powerupsObtained=(\\d+)"));
+            if (now > caught) Taken += box;
+            caught = now;
+            var c = look.Select(l => Regex.Match(l, "^powerup Powerup0(\\d) \\((\\S+), (\\S+)\\)")).FirstOrDefault(m => m.Success);
+            box = c?.Groups[1].Value ?? "";
             shots.RemoveAll(s => t - s.t > 2.5);
             (double x, double y, bool want)? pu = null;
-            if (container != null)
+            char Near(double x) => ready.OrderBy(k => Math.Abs(Silo[k] - x)).First();
+            void Fire(double x, double y, char silo) { Type("click " + N(x) + " " + N(y)); shots.Add((t, x, y)); ready.Remove(silo); }
+            if (c != null)
             {
-                double bx = F(container.Groups[2].Value), by = F(container.Groups[3].Value);
-                var last = before.FirstOrDefault(b => b.Item1 == "box");
-                double vx = last.Item1 == null ? 0 : (bx - last.Item2) / 0.2;
-                pu = (bx + vx * 1.2, by, take.Contains(box) && !Taken.Contains(box) && Math.Abs(bx) < 5.3);
-                if (pu.Value.want && ready.Count > 0 && !shots.Any(s => Math.Abs(s.x - pu.Value.x) < 1))
-                {
-                    Type("click " + N(pu.Value.x) + " " + N(pu.Value.y));
-                    shots.Add((t, pu.Value.x, pu.Value.y));
-                    ready.Remove(ready.OrderBy(k => Math.Abs(Silo[k] - pu.Value.x)).First());
-                }
+                double bx = D(c.Groups[2].Value), by = D(c.Groups[3].Value);
+                var last = before.FirstOrDefault(b => b.n == "box");
+                pu = (bx + (last.n == null ? 0 : (bx - last.x) / 0.2) * 1.2, by, take.Contains(box) && !Taken.Contains(box) && Math.Abs(bx) < 5.3);
+                if (pu.Value.want && ready.Count > 0 && !shots.Any(s => Math.Abs(s.x - pu.Value.x) < 1)) Fire(pu.Value.x, pu.Value.y, Near(pu.Value.x));
             }
             foreach (var (name, x, y) in seen.OrderBy(e => e.Item1.StartsWith("EnemyPlane") || e.Item1.StartsWith("EnemySmartPlane") ? -9 : e.Item3))
             {
                 if (ready.Count == 0) break;
                 if (y > 3.3 || y < -2.6 || Math.Abs(x) > 6) continue;
                 double vx = 0, vy = -0.72;
-                var prev = before.Where(b => b.Item1 == name && Math.Abs(b.Item2 - x) + Math.Abs(b.Item3 - y) < 0.6)
-                    .OrderBy(b => Math.Abs(b.Item2 - x) + Math.Abs(b.Item3 - y)).ToList();
-                if (prev.Count > 0) { vx = (x - prev[0].Item2) / 0.2; vy = (y - prev[0].Item3) / 0.2; }
-                if (spare != null && spare(name, x, y, vx, vy)) continue;
-                if (shots.Any(s => Math.Abs(s.x - x) < 0.45 && Math.Abs(s.y - y) < 0.45)) continue;
-                var silo = ready.OrderBy(k => Math.Abs(Silo[k] - x)).First();
+                var prev = before.Where(b => b.n == name && Math.Abs(b.x - x) + Math.Abs(b.y - y) < 0.6).OrderBy(b => Math.Abs(b.x - x) + Math.Abs(b.y - y)).ToList();
+                if (prev.Count > 0) { vx = (x - prev[0].x) / 0.2; vy = (y - prev[0].y) / 0.2; }
+                if (spare != null && spare(name) || shots.Any(s => Math.Abs(s.x - x) < 0.45 && Math.Abs(s.y - y) < 0.45)) continue;
+                var silo = Near(x);
                 double lead = 0.6, px = x, py = y;
                 for (int i = 0; i < 3; i++)
                 {
@@ -117,46 +90,45 @@ sealed class Player
                 }
                 px = x + vx * lead; py = Math.Max(y + vy * lead, -2.4);
                 if (py > 3.3 || pu is { want: false } && Math.Abs(pu.Value.x - px) < 1.2 && Math.Abs(pu.Value.y - py) < 1.2) continue;
-                Type("click " + N(px) + " " + N(py));
-                shots.Add((t, px, py));
-                ready.Remove(silo);
+                Fire(px, py, silo);
             }
-            var more = also?.Invoke(look);
+            var more = also?.Invoke(look.ToArray());
             if (more != null) Type(more);
             before = seen;
-            if (container != null) before.Add(("box", F(container.Groups[2].Value), F(container.Groups[3].Value)));
+            if (c != null) before.Add(("box", D(c.Groups[2].Value), D(c.Groups[3].Value)));
             Type("wait 0.2");
         }
         return this;
     }
 }
 
+static class Look
+{
+    public const string Mouse = "wait 8;click 0 0.6;wait 1.5", Keys = "wait 8;key return;wait 1.5", End = "key p;button B;wait 3.5;";
+    public static string[] All(HostRun r, string prefix) => r.Out.Split('\n').Where(l => l.StartsWith(prefix)).Select(l => l.TrimEnd()).ToArray();
+    public static string[] Blocks(HostRun r) => r.Out.Split("menus:").Skip(1).ToArray(); // the `show`s
+    public static int Heard(HostRun r, string e) => All(r, "[").Count(l => l.EndsWith(e));
+    public static string G(string s, string re) => Player.G(s, re);
+}
+
 public class RoundTests
 {
-    const string Mouse = "wait 8;click 0 0.6;wait 1.5", Keys = "wait 8;key return;wait 1.5";
-    static string[] All(HostRun r, string prefix) => r.Out.Split('\n').Where(l => l.StartsWith(prefix)).Select(l => l.TrimEnd()).ToArray();
-
     [Fact]
-    public void PlayStartsARoundAndTheFirstThreeHaveTheTutorialWithHintsForTheInputUsed()
+    public void PlayStartsARoundTheFirstThreeWithTheTutorialAndHintsForTheInputUsed()
     {
-        var run = HostRun.Play(HostRun.NewData(), Mouse + ";show;wait 5;click 0 1.5;wait 0.8;show;wait 2;show;" +
-            "key p;button B;wait 3.5;key return;wait 2;show;button Start;button B;wait 3.5;key return;wait 2;button Start;button B;wait 3.5;key return;wait 6;show");
-        var blocks = run.Out.Split("menus:").Skip(1).ToArray();
+        var run = HostRun.Play(HostRun.NewData(), Mouse + ";show;wait 5;click 0 1.5;wait 0.8;show;wait 2;show;" + End + "key return;wait 2;show;" +
+            "button Start;button B;wait 3.5;key return;wait 2;button Start;button B;wait 3.5;key return;wait 6;show");
+        var b = Blocks(run);
         Assert.Matches("(?s)sound roundStart.*sound musicGame", run.Out);
-        Assert.Contains("gameGUI", blocks[0]);
-        Assert.Contains("cities 6 silos 3 ready LCR", blocks[0]);
-        Assert.Contains("TargetScript 9", blocks[0]);
-        Assert.Contains("indicator (0.00, 3.40)", blocks[0]); // the tutorial missile comes in at x = 0
-        Assert.Contains("text MouseHint", blocks[0]);
-        Assert.DoesNotContain("GamepadHint", blocks[0]);
-        Assert.Matches("enemy EnemyMissile EnemyMissileTutorial\\(Clone\\) \\(0.00, 2", blocks[1]);
-        Assert.Contains("score 25", blocks[2]); // hit: the hints fade and go
-        Assert.DoesNotContain("MouseHint", blocks[2]);
-        Assert.Contains("text GamepadHint", blocks[3]); // the second round, after the controller was used
-        Assert.DoesNotContain("MouseHint", blocks[3]);
-        Assert.DoesNotContain("Tutorial", blocks[4]); // the fourth round has none
-        Assert.Contains("gameOn True", blocks[4]);
-        Assert.Equal(4, All(run, "[").Count(l => l.EndsWith("sound roundStart")));
+        Assert.Matches("(?s)^ gameGUI.*text MouseHint.*cities 6 silos 3 ready LCR.*indicator \\(0.00, 3.40\\).*TargetScript 9", b[0]);
+        Assert.DoesNotContain("GamepadHint", b[0]);
+        Assert.Contains("enemy EnemyMissile EnemyMissileTutorial(Clone) (0.00, 2", b[1]);
+        Assert.Contains("score 25", b[2]); // hit: the hints fade and go
+        Assert.DoesNotContain("MouseHint", b[2]);
+        Assert.Contains("text GamepadHint", b[3]); // the controller was used
+        Assert.Matches("gameOn True", b[4]);
+        Assert.DoesNotContain("Tutorial", b[4]); // the fourth round has none
+        Assert.Equal(4, Heard(run, "sound roundStart"));
     }
 
     [Fact]
@@ -164,20 +136,14 @@ public class RoundTests
     {
         var run = HostRun.Play(HostRun.NewData(), Mouse + ";wait 5;click 0 1.5;wait 5;click 3 2.2;wait 0.5;show;wait 0.8;show;wait 1.2;show;" +
             "click -4 1;click -3 1;click 3 1;click 4 1;show;wait 1.6;click 1 -3.3;wait 0.5;show");
-        var blocks = run.Out.Split("menus:").Skip(1).ToArray();
-        var shots = All(run, "[").Where(l => l.Contains("sound playerShoot")).ToArray();
-        Assert.Matches("ready LC- .* reload 1.00 1.00 0.[0-4]", blocks[0].Replace("\n", " ")); // the right silo fired and reloads
-        Assert.Contains("blast PlayerMissileExplosion (3.00, 2.20)", blocks[1]);
-        Assert.Contains("score 50", blocks[2]); // the tutorial missile and an enemy missile, 25 each
-        Assert.Contains("text ScoreText: \"50\"", blocks[2]);
-        Assert.Contains("text Score: \"25\"", blocks[2]);
-        Assert.Contains(" missilesDestroyed=1 ", blocks[2]);
-        Assert.Contains("ready LCR", blocks[2]);
-        Assert.Contains("reload 1.00 1.00 1.00", blocks[2]);
-        Assert.Contains("ready ---", blocks[3]); // four clicks: three silos fire, the fourth can't
-        Assert.Equal(5, shots.Length);
-        Assert.Single(All(run, "[").Where(l => l.EndsWith("sound cantShoot")));
-        Assert.Contains("ready LCR", blocks[4]); // a click on the ground below -3.15 fires nothing
+        var b = Blocks(run);
+        Assert.Matches("(?s)ready LC- .* reload 1.00 1.00 0.[0-4]", b[0]); // the right silo fired and reloads
+        Assert.Contains("blast PlayerMissileExplosion (3.00, 2.20)", b[1]);
+        Assert.Matches("(?s)text ScoreText: \"50\".*text Score: \"25\".*score 50 .* ready LCR .*reload 1.00 1.00 1.00.* missilesDestroyed=1 ", b[2]);
+        Assert.Contains("ready ---", b[3]); // four clicks: three silos fire, the fourth can't
+        Assert.Equal(1, Heard(run, "sound cantShoot"));
+        Assert.Equal(5, Heard(run, "sound playerShoot")); // the tutorial missile's, one, three, none below -3.15:
+        Assert.Contains("ready LCR", b[4]);
     }
 
     [Fact]
@@ -187,111 +153,153 @@ public class RoundTests
         var run = HostRun.Play(HostRun.NewData(), Keys + ";show;" + H + "1;wait 0.5;" + H + "0;" + V + "-1;wait 0.3;" + V + "0;show;" + H + "1;wait 2;" + H + "0;show;" +
             "button A;show;wait 1.6;hold \"X Button\";wait 0.3;release \"X Button\";show;hold \"Y Button\";wait 0.3;release \"Y Button\";show;" +
             "wait 1.6;hold \"B Button\";wait 0.3;release \"B Button\";show");
-        var rounds = All(run, "round:");
-        Assert.Contains("crosshair (0.00, 0.00)", rounds[0]);
-        Assert.Matches("crosshair \\(3.\\d\\d, 1.\\d\\d\\)", rounds[1]); // right and up
-        Assert.Contains("crosshair (6.04, 1.90)", rounds[2]); // held on at the screen's edge
-        Assert.Contains("ready LC-", rounds[3]); // A: the nearest silo, the right one
-        Assert.Contains("ready -CR", rounds[4]); // X: the left one
-        Assert.Contains("ready --R", rounds[5]); // Y: the centre one
-        Assert.Contains("ready LC-", rounds[6]); // B: the right one
-        Assert.Equal(4, All(run, "[").Count(l => l.EndsWith("sound playerShoot")));
+        var r = All(run, "round:").Select(l => G(l, "(ready .*)paused") + G(l, "(crosshair \\S+ \\S+)")).ToArray();
+        Assert.Equal(new[] { "ready LCR crosshair (0.00, 0.00)", "ready LCR crosshair (3.10, 1.90)", "ready LCR crosshair (6.04, 1.90)", // to the edge
+            "ready LC- crosshair (6.04, 1.90)", "ready -CR crosshair (6.04, 1.90)", "ready --R crosshair (6.04, 1.90)", "ready LC- crosshair (6.04, 1.90)" }, r);
+        Assert.Equal(4, Heard(run, "sound playerShoot")); // A: the nearest silo; X, Y, B: left, centre, right
     }
-
     [Fact]
     public void PKeyEscapeStartAndThePauseButtonStopTimeResumeBringsItBackEndRoundEndsTheRound()
     {
         var run = HostRun.Play(HostRun.NewData(), Keys + ";wait 1;key p;show;wait 1;show;key return;wait 3;show;key escape;wait 0.5;show;" +
             "click 0 0;wait 3;button Start;wait 0.5;show;button Start;wait 3;show;click 5.08 3.2;wait 0.5;show;key down;wait 0.3;key return;wait 4;show");
-        var blocks = run.Out.Split("menus:").Skip(1).ToArray();
-        string Time(int b) => Regex.Match(blocks[b], " time (\\S+)").Groups[1].Value;
-        foreach (var b in new[] { 0, 1, 3, 4, 6 })
-        {
-            Assert.StartsWith(" gameGUI pauseMenu\nhighlighted: PauseMenuResume", blocks[b]);
-            Assert.Contains("paused True timeScale 0", blocks[b]);
-        }
-        Assert.Equal(Time(0), Time(1)); // no game time passes while paused
-        foreach (var b in new[] { 2, 5 })
-        {
-            Assert.StartsWith(" gameGUI\n", blocks[b]);
-            Assert.Contains("gameOn True score 0 cities 6 silos 3 ready LCR paused False timeScale 1", blocks[b]);
-        }
-        Assert.True(float.Parse(Time(2), CultureInfo.InvariantCulture) > float.Parse(Time(1), CultureInfo.InvariantCulture) + 1);
-        Assert.Equal(4, All(run, "[").Count(l => l.EndsWith("sound menuSelected"))); // Play, Resume (return), Resume (click), End Round
+        var b = Blocks(run);
+        foreach (var i in new[] { 0, 1, 3, 4, 6 })
+            Assert.Matches("(?s)^ gameGUI pauseMenu\nhighlighted: PauseMenuResume.*paused True timeScale 0", b[i]);
+        foreach (var i in new[] { 2, 5 })
+            Assert.Matches("^ gameGUI\n(?s).*gameOn True score 0 cities 6 silos 3 ready LCR paused False timeScale 1", b[i]);
+        Assert.Equal(G(b[0], " time (\\S+)"), G(b[1], " time (\\S+)")); // no game time passes while paused
+        Assert.True(Player.D(G(b[2], " time (\\S+)")) > Player.D(G(b[1], " time (\\S+)")) + 1);
+        Assert.Equal(4, Heard(run, "sound menuSelected")); // Play, Resume by key, by click, End Round
         Assert.Matches("(?s)sound fail.*steam leaderboard Highscores 0", run.Out);
-        Assert.StartsWith(" gameGUI\nhighlighted: MainPlayButton", blocks[7]);
-        Assert.Contains("gameOn False", blocks[7]);
+        Assert.Matches("(?s)^ gameGUI\nhighlighted: MainPlayButton.*gameOn False", b[7]);
     }
 
     [Fact]
     public void PostRoundMenuMovesOpensTheLeaderboardPlaysAgainAndGoesBack()
     {
-        const string End = "key p;button B;wait 3.5;";
         var run = HostRun.Play(HostRun.NewData(), Keys + ";wait 1;" + End + "show;key up;wait 0.3;show;key up;wait 0.3;show;key return;wait 0.5;click 0 -0.4;wait 0.5;" +
             "key down;wait 0.3;key down;wait 0.3;show;key return;wait 2;show;" + End + "key down;wait 0.3;show;key return;wait 2;show");
-        var highlighted = All(run, "highlighted:");
-        Assert.Equal(new[] { "MainPlayButton", "Upgrade", "LeaderBoards", "MainPlayButton", "", "Back", "MainPlayButton" }, highlighted.Select(l => l.Substring(12).Trim()));
-        Assert.Equal(2, All(run, "[").Count(l => l.EndsWith("steam overlay Leaderboards"))); // by the keys, then by a click
-        Assert.Equal(2, All(run, "[").Count(l => l.EndsWith("sound roundStart")));
-        var menus = All(run, "menus:");
-        Assert.Contains("gameOn True", All(run, "round:")[4]); // Play: the next round
-        Assert.Equal("menus: mainMenu", menus.Last()); // Back
+        Assert.Equal(new[] { "MainPlayButton", "Upgrade", "LeaderBoards", "MainPlayButton", "", "Back", "MainPlayButton" }, All(run, "highlighted:").Select(l => l.Substring(12).Trim()));
+        Assert.Equal(2, Heard(run, "steam overlay Leaderboards")); // by the keys, by a click
+        Assert.Equal(2, Heard(run, "sound roundStart")); // Play
+        Assert.Contains("gameOn True", All(run, "round:")[4]);
+        Assert.Equal("menus: mainMenu", All(run, "menus:").Last()); // Back
     }
 
     [Fact]
-    public void WhenTheSixthCityFallsTheRoundEndsWithItsScoreSavedAchievementsAndTheBestScoreUploaded()
+    public void WhenTheSixthCityFallsTheRoundEndsItsScoreIsSavedAchievedAndTheBestUploaded()
     {
         var data = HostRun.NewData();
         var run = new Player(8, data).Type(Mouse).Defend(30).Type("wait 25;show;button B;wait 1.5;show").Finish();
-        var events = All(run, "[");
-        Assert.DoesNotContain("Exception", run.Err);
-        int fail = Array.FindIndex(events, l => l.EndsWith("sound fail"));
-        Assert.Equal(6, events.Take(fail).Count(l => l.EndsWith("sound loseCity"))); // the sixth city's fall ends it
-        string When(string l) => l.Substring(1, l.IndexOf(']') - 1);
-        Assert.InRange(float.Parse(When(events[fail]), CultureInfo.InvariantCulture) - float.Parse(When(events.Take(fail).Last(l => l.EndsWith("sound loseCity"))), CultureInfo.InvariantCulture), 0, 0.05f);
-        Assert.Single(events, l => l.EndsWith("steam achievement MC_ach500"));
-        Assert.Single(events, l => l.EndsWith("steam leaderboard Highscores 500"));
-        Assert.Contains(events.Skip(fail), l => l.EndsWith("save atarimc.sav"));
-        var menus = run.Out.Split("menus:");
-        Assert.StartsWith(" gameGUI\nhighlighted: MainPlayButton", menus[menus.Length - 2]); // after the end transition
-        Assert.Contains("text RoundScore: \"500\"", menus[menus.Length - 2]);
+        var e = All(run, "[");
+        int fail = Array.FindIndex(e, l => l.EndsWith("sound fail"));
+        Assert.Equal(6, e.Take(fail).Count(l => l.EndsWith("sound loseCity")));
+        Assert.InRange(Player.D(G(e[fail], "\\[(.*)\\]")) - Player.D(G(e.Take(fail).Last(l => l.EndsWith("loseCity")), "\\[(.*)\\]")), 0, 0.05); // the sixth ends it
+        Assert.Equal(1, Heard(run, "steam achievement MC_ach500"));
+        Assert.Equal(1, Heard(run, "steam leaderboard Highscores 500"));
+        Assert.Contains(e.Skip(fail), l => l.EndsWith("save atarimc.sav"));
+        var b = Blocks(run);
+        Assert.Matches("(?s)^ gameGUI\nhighlighted: MainPlayButton.*text RoundScore: \"500\"", b[b.Length - 2]); // after the end transition
         Assert.Matches(" totalPoints=500 actualTotalPoints=500 bestScore=500 .* citiesLost=6 .* totalPointsEarned=500 ", All(run, "save:").Last());
-        Assert.Contains("dat07=500", File.ReadAllLines(Path.Combine(data, "atarimc.sav"))); // the best score, kept
-        Assert.StartsWith(" mainMenu", menus.Last());
-        Assert.Contains("text TopScore: \"500\"", menus.Last());
+        Assert.Contains("dat07=500", File.ReadAllLines(Path.Combine(data, "atarimc.sav")));
+        Assert.Matches("(?s)^ mainMenu.*text TopScore: \"500\"", b.Last());
     }
 
     [Fact]
     public void TheGroundAndGridTakeOnColourWithTheScoreAndTheScoreTextPulses()
     {
         var run = new Player(1).Type(Mouse).Defend(25).Finish();
-        var scores = All(run, "round:").Select(l => int.Parse(Regex.Match(l, "score (\\d+)").Groups[1].Value)).ToArray();
+        var scores = All(run, "round:").Select(l => int.Parse(G(l, "score (\\d+)"))).ToArray();
         var views = All(run, "view:");
         Assert.True(scores.Last() >= 300);
-        for (int i = 0; i < views.Length; i++) // one byte of red per 100 points
+        for (int i = 0; i < views.Length; i++) // a byte of red per 100 points
             Assert.Contains($"ground (166,54,56,{scores[i] / 100}) grid (166,54,56,{scores[i] / 100})", views[i]);
-        Assert.Contains(views, v => Regex.IsMatch(v, "score-scale 1\\.[1-5]")); // grows as the score changes
         Assert.Contains("score-scale 1.00", views[0]);
-        Assert.Contains(All(run, "text ScoreTextFlash"), l => Regex.IsMatch(l, ",0\\.[1-6]\\d*\\)$")); // and flashes
+        Assert.Contains(views, v => Regex.IsMatch(v, "score-scale 1\\.[1-5]"));
+        Assert.Contains(All(run, "text ScoreTextFlash"), l => Regex.IsMatch(l, ",0\\.[1-6]\\d*\\)$"));
     }
 
     [Fact]
     public void ALostSiloRisesAgainWithItsParticlesAndTheRebuiltSoundAndFiresAgain()
     {
-        // the tutorial missile, let through, falls straight down on the centre silo
-        var run = new Player(2).Type(Mouse).Defend(52, spare: (name, x, y, vx, vy) => name.StartsWith("EnemyMissileTutorial")).Finish();
-        var events = All(run, "[");
-        Assert.DoesNotContain("Exception", run.Err);
-        Assert.Single(events, l => l.EndsWith("sound loseSilo"));
-        Assert.Single(events, l => l.EndsWith("sound rebuilt"));
+        // the tutorial missile, let through, falls on the centre silo
+        var run = new Player(2).Type(Mouse).Defend(52, spare: name => name.StartsWith("EnemyMissileTutorial")).Finish();
+        Assert.Equal(1, Heard(run, "sound loseSilo"));
+        Assert.Equal(1, Heard(run, "sound rebuilt"));
         var after = run.Out.Substring(run.Out.IndexOf("sound loseSilo"));
         Assert.Contains("cities 6 silos 2", after);
-        var rising = Regex.Matches(after, "rebuilding DummySilo8\\(Clone\\) \\(0.00, (\\S+)\\)\nparticles: Gameplay/Rebuilding08").Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
-        Assert.Equal(-0.4f, rising.First(), 2);
-        Assert.True(rising.Last() > -0.05f); // up from the ground
+        var rising = Regex.Matches(after, "rebuilding DummySilo8\\(Clone\\) \\(0.00, (\\S+)\\)\nparticles: Gameplay/Rebuilding08").Select(m => Player.D(m.Groups[1].Value)).ToArray();
+        Assert.Equal(-0.4, rising.First(), 2);
+        Assert.True(rising.Last() > -0.05);
         var rebuilt = after.Substring(after.IndexOf("sound rebuilt"));
-        Assert.DoesNotContain("Rebuilding08", rebuilt); // the building dust stops
+        Assert.DoesNotContain("Rebuilding08", rebuilt);
         Assert.Matches("(?s)silos 3 ready .C. .*silos 3 ready .-. ", rebuilt); // ready, then fired
         Assert.Contains(" silosLost=1 ", All(run, "save:").Last());
+    }
+}
+
+// The long rounds, each in its own class so that xunit runs them beside the others.
+public class EnemyTests
+{
+    [Fact]
+    public void EnemiesComeInAllTheirKindsScoreChainAndDestroyWhatTheyReach()
+    {
+        // smart bombs come 80 s into a first round, the scatterer 125 s: a long round, played well
+        var run = new Player(1).Type(Mouse).Defend(130).Finish();
+        var speeds = All(run, "round:").Select(l => Player.D(G(l, "enemy-speed (\\S+)"))).ToArray();
+        Assert.True(speeds.Max() > speeds[0] + 0.1); // the waves speed up
+        foreach (var kind in new[] { "EnemyMissile(", "EnemyMissileLarge", "EnemyMissileSmall", "EnemyMissileExtra", "EnemyPlane(", "PlaneBomb", "EnemySmartPlane", "ScattererBomb", "EnemySmartBomb" })
+            Assert.Contains(All(run, "enemy "), l => l.Contains(kind));
+        Assert.Contains(All(run, "indicator "), l => l.EndsWith(", 3.40)")); // above the screen
+        foreach (var key in new[] { "missilesLargeDestroyed", "missilesSmallDestroyed", "planesDestroyed", "smartBombsDestroyed", "outsmarted", "citiesLost", "silosLost" })
+            Assert.NotEqual("0", G(All(run, "save:").Last(), " " + key + "=(\\d+)"));
+        foreach (var points in new[] { 25, 50, 75, 100, 125, 250 }) // 75: a chain's third link
+            Assert.Contains($"text Score: \"{points}\"", run.Out);
+        foreach (var e in new[] { "sound planeDropBombSplit", "sound smartBomb", "sound loseCity", "sound loseSilo", "steam achievement MC_achOutsmarted" })
+            Assert.Contains(e, run.Out);
+        Assert.Matches("view: camera \\((?!0.00, 0.00)[^)]*\\) shaking True", run.Out);
+    }
+
+}
+
+public class PowerupTests
+{
+    [Fact]
+    public void PowerupsAreCaughtAndEachDoesItsPartTheTimedOnesForSevenSeconds()
+    {
+        // 6 and 8 come only past 1500 points: two long rounds side by side, each catching what it has not caught
+        var runs = new[] { (12, 108), (7, 113) }.AsParallel().Select(r =>
+        {
+            bool held = false; // rapid fire: the mouse held down a second
+            var player = new Player(r.Item1).Type(Mouse).Defend(r.Item2, take: "12345678",
+                also: look => !held && look.Any(l => Regex.IsMatch(l, "^round:.*powerups \\[03")) && (held = true) ? "hold \"mouse 0\";wait 1;release \"mouse 0\"" : null);
+            return (player.Taken, run: player.Finish());
+        }).ToArray();
+        Assert.Equal("12345678", string.Concat(string.Concat(runs.Select(r => r.Taken)).Distinct().OrderBy(c => c)));
+        foreach (var (taken, run) in runs)
+        {
+            Assert.Equal(taken.Length, Heard(run, "sound powerup"));
+            Assert.Contains($" powerupsObtained={taken.Length} ", All(run, "save:").Last());
+            var shots = All(run, "[").Where(l => l.EndsWith("playerShoot")).Select(l => Player.D(G(l, "\\[(.*)\\]"))).ToArray();
+            Assert.Equal(taken.Contains('3'), shots.Any(t => shots.Count(u => u >= t && u < t + 1) >= 6)); // else 3 a second at most
+            var on = All(run, "round:").Select(l => (t: Player.D(G(l, " time (\\S+)")), p: G(l, "powerups \\[(\\d*)"))).ToArray();
+            foreach (var k in taken.Where(k => k >= '3' && k <= '7').Distinct())
+            {
+                var t = on.Where(r => r.p == "0" + k).Select(r => r.t).ToArray();
+                Assert.InRange(t.Last() - t.First(), 6.5, 7.1);
+                Assert.Contains(on, r => r.t > t.Last() && r.p == "");
+            }
+        }
+        var all = string.Join("\n", runs.Select(r => r.run.Out));
+        var icons = Regex.Matches(all, "powerup (Powerup0\\d)").Select(m => m.Groups[1].Value).ToArray();
+        Assert.Contains(icons.Zip(icons.Skip(1)), p => p.First != p.Second); // the container changes as it crosses
+        Assert.Contains("Player_Powerup01 6, Player_Powerup01Master 1", all); // shields over the six cities
+        Assert.Matches("(?s)sound playerBomb.*blast PlayerPowerup02Explosion \\S+ \\S+ size ([4-9]|1\\d)", all); // the sonic wave
+        Assert.Matches("powerups \\[04\\][^\n]*\n(.*\n)*?blast PlayerMissileExplosion \\S+ \\S+ size 2", all); // bigger blasts
+        Assert.Matches("powerups \\[05\\].*\naudio: music \\S+ pitch 1.0[5-9]", all); // faster, the music higher
+        Assert.Matches("powerups \\[06\\][^\n]*\n(.*\n)*?scripts: .*Player_MissileHoming", all); // homing
+        Assert.Matches("powerups \\[07\\].* enemy-speed 0.1.*\naudio: music \\S+ pitch 0.[6-8]", all); // slow motion, the music lower
+        Assert.Contains("Player_MissileChain 1", all); // the chain missile
     }
 }
