@@ -18,21 +18,19 @@ public class SlipTests
     [Fact]
     public void TheScattererDropsItsFiveBombsOnce()
     {
-        // A player with every upgrade maxed holds out until the scatterer comes (120 s into the round).
+        // A player with every upgrade maxed holds out until the scatterer comes (120 s into the round) and lets it drop.
         var data = HostRun.NewData();
         HostRun.Play(data, "wait 0.1");
         var save = Path.Combine(data, "atarimc.sav");
         File.WriteAllLines(save, File.ReadAllLines(save).Select(l => Regex.Replace(l, "^(dat21|dat23|dat25|dat27)=.*", "$1=5")));
-        using var game = new HostSession(data, 3);
-        game.Send("wait 8;key return;wait 2".Replace(";", "\n"));
         int most = 0;
-        game.Defend(shown =>
+        var run = new Player(3, data).Type("wait 8;key return;wait 2").Defend(130, spare: name => name.StartsWith("EnemySmartPlane"), also: look =>
         {
-            var bombs = Regex.Match(shown.Single(l => l.StartsWith("scripts:")), "Enemy_ScattererBomb (\\d+)");
+            var bombs = Regex.Match(look.Single(l => l.StartsWith("scripts:")), "Enemy_ScattererBomb (\\d+)");
             most = bombs.Success ? System.Math.Max(most, int.Parse(bombs.Groups[1].Value)) : most;
-            return most > 5;
-        }, 700);
-        Assert.Matches("Enemy_Scatterer", game.Log.ToString());
+            return null;
+        }).Finish();
+        Assert.Contains("EnemySmartPlane", run.Out);
         Assert.Equal(5, most);
     }
 }
