@@ -12,20 +12,7 @@ static partial class Scene
         static readonly float[] TargetX = { 0, -3.4f, -2.3f, -1.2f, 1.2f, 2.3f, 3.4f, -4.5f, 0, 4.5f };
 
         // ---- helpers ----
-        static GameObject Obj(string name, GameObject parent, float x = 0, float y = 0, string tag = null)
-        {
-            var go = Engine.Create(name, parent);
-            go.transform.localPosition = new Vector3(x, y, 0);
-            if (tag != null) go.tag = tag;
-            return go;
-        }
         static T Add<T>(GameObject go) where T : Component, new() => Engine.Add<T>(go);
-        static GameObject Spr(string name, GameObject parent, float x = 0, float y = 0, string tag = null)
-        {
-            var go = Obj(name, parent, x, y, tag);
-            Add<SpriteRenderer>(go);
-            return go;
-        }
         static TextMesh Txt(string name, GameObject parent, float x, float y, string text)
         {
             var go = Obj(name, parent, x, y);

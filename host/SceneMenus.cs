@@ -9,16 +9,17 @@ static partial class Scene
     static Dictionary<string, List<TextMesh>> tr;
     static TextMesh lbl; // the label of the last Item
 
-    static GameObject Obj(string n, GameObject p, float x = 0, float y = 0)
+    static GameObject Obj(string n, GameObject p, float x = 0, float y = 0, string tag = null)
     {
         var g = Engine.Create(n, p);
         g.transform.localPosition = new Vector3(x, y, 0);
+        if (tag != null) g.tag = tag;
         return g;
     }
 
-    static GameObject Spr(string n, GameObject p, float x = 0, float y = 0)
+    static GameObject Spr(string n, GameObject p, float x = 0, float y = 0, string tag = null)
     {
-        var g = Obj(n, p, x, y);
+        var g = Obj(n, p, x, y, tag);
         Engine.Add<SpriteRenderer>(g);
         return g;
     }
