@@ -19,9 +19,13 @@ public static class ES2
         tag = q < 0 ? "" : address.Substring(q + 5);
     }
 
+    // Each file is read once; later loads and saves work on the values kept here.
+    static readonly Dictionary<string, Dictionary<string, string>> files = new Dictionary<string, Dictionary<string, string>>();
+
     static Dictionary<string, string> Read(string file)
     {
-        var values = new Dictionary<string, string>();
+        if (files.TryGetValue(file, out var values)) return values;
+        files[file] = values = new Dictionary<string, string>();
         if (File.Exists(PathOf(file)))
             foreach (var line in File.ReadAllLines(PathOf(file)))
             {
