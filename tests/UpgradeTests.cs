@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -22,7 +21,6 @@ public class UpgradeTests
 
     static string[] All(string text, string pattern) => Regex.Matches(text, pattern).Select(m => m.Groups[1].Value).ToArray();
     static string[] Shows(HostRun run) => run.Out.Split("menus: ").Skip(1).ToArray();
-    static double Num(string s) => double.Parse(s, CultureInfo.InvariantCulture);
 
     [Fact]
     public void KeysControllerAndMouseOpenTheShopMoveOverTheCardsAndBackSaves()
@@ -51,7 +49,7 @@ public class UpgradeTests
         Assert.Equal("MAX 2 1 1", string.Join(" ", All(shows[2], "text Level: \"(\\S+)\"")));
         Assert.DoesNotContain("UpgradingParticle", shows[2]);
         Assert.Equal("upgrading powerup upgrading powerup buyNo", string.Join(" ", All(run.Out, "sound (upgrading|powerup|buyNo)")));
-        Assert.True(Num(Regex.Match(shows[3], "NotEnough: .* color \\(255,255,255,(\\S+)\\)").Groups[1].Value) > 0.5);
+        Assert.True(global::Player.D(Regex.Match(shows[3], "NotEnough: .* color \\(255,255,255,(\\S+)\\)").Groups[1].Value) > 0.5);
         Assert.Matches(" totalPoints=0 .* powerLevel=5 speedLevel=0 reloadLevel=1 .* upPowL=5 .* upRelL=1 ", run.Last("save:"));
     }
 
@@ -62,10 +60,10 @@ public class UpgradeTests
         var commands = "wait 8;key return;wait 21;" + string.Concat(Enumerable.Repeat("wait 1;show;", 13)) +
             "key p;wait 0.3;key down;wait 0.3;key return;wait 6;key return;wait 1;click 4 0;" + string.Concat(Enumerable.Repeat("wait 0.1;show;", 24));
         var runs = new[] { 0, 5 }.Select(level => HostRun.Play(Player(0, level), commands).Out).ToArray();
-        double Rise(string o) { var y = All(o, "rebuilding \\S+ \\(\\S+ (\\S+)\\)").Select(Num).ToArray(); return (y[^1] - y[0]) / (y.Length - 1); }
+        double Rise(string o) { var y = All(o, "rebuilding \\S+ \\(\\S+ (\\S+)\\)").Select(global::Player.D).ToArray(); return (y[^1] - y[0]) / (y.Length - 1); }
         string Round2(string o) => o.Substring(o.LastIndexOf("sound roundStart"));
-        double Flight(string o) => Num(All(Round2(o), "\\[(\\S+)\\] sound enemyExplode")[0]) - Num(All(Round2(o), "\\[(\\S+)\\] sound playerShoot")[0]);
-        double Blast(string o) => All(Round2(o), "blast PlayerMissileExplosion \\S+ \\S+ size (\\S+)").Select(Num).Max();
+        double Flight(string o) => global::Player.D(All(Round2(o), "\\[(\\S+)\\] sound enemyExplode")[0]) - global::Player.D(All(Round2(o), "\\[(\\S+)\\] sound playerShoot")[0]);
+        double Blast(string o) => All(Round2(o), "blast PlayerMissileExplosion \\S+ \\S+ size (\\S+)").Select(global::Player.D).Max();
         Assert.True(Rise(runs[0]) > 0 && Rise(runs[1]) > 1.5 * Rise(runs[0]), "rebuild");
         Assert.True(Blast(runs[1]) > 1.3 * Blast(runs[0]), "power");
         Assert.True(Flight(runs[1]) < 0.8 * Flight(runs[0]), "speed");
