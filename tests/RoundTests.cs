@@ -179,7 +179,9 @@ public class RoundTests
     public void PostRoundMenuMovesOpensTheLeaderboardPlaysAgainAndGoesBack()
     {
         var run = HostRun.Play(HostRun.NewData(), Keys + ";wait 1;" + End + "show;key up;wait 0.3;show;key up;wait 0.3;show;key return;wait 0.5;click 0 -0.4;wait 0.5;" +
-            "key down;wait 0.3;key down;wait 0.3;show;key return;wait 2;show;" + End + "key down;wait 0.3;show;key return;wait 2;show");
+            "key down;wait 0.3;key down;wait 0.3;show;key return;wait 2;show;" + End + "key down;wait 0.3;show;key return;wait 2;show",
+            env: new Dictionary<string, string> { ["LANG"] = "de_DE.UTF-8", ["LC_ALL"] = "de_DE.UTF-8" });
+        Assert.Matches("text RoundScoreLabel: \"DIESE RUNDE:\".*\ntext RoundScore: \"0\"", run.Out); // German, above the round's score
         Assert.Equal(new[] { "MainPlayButton", "Upgrade", "LeaderBoards", "MainPlayButton", "", "Back", "MainPlayButton" }, All(run, "highlighted:").Select(l => l.Substring(12).Trim()));
         Assert.Equal(2, Heard(run, "steam overlay Leaderboards")); // by the keys, by a click
         Assert.Equal(2, Heard(run, "sound roundStart")); // Play

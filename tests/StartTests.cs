@@ -25,13 +25,16 @@ public class StartTests
     public void FirstStartTakesTheMachinesLanguageAndLaterStartsKeepIt()
     {
         var data = HostRun.NewData();
-        var german = HostRun.Play(data, "wait 8;show", env: new Dictionary<string, string> { ["LANG"] = "de_DE.UTF-8", ["LC_ALL"] = "de_DE.UTF-8" });
+        var german = HostRun.Play(data, "wait 8;show;key down;wait 0.3;key return;wait 2;key down;wait 0.3;key left;wait 0.3;key escape;wait 2;show",
+            env: new Dictionary<string, string> { ["LANG"] = "de_DE.UTF-8", ["LC_ALL"] = "de_DE.UTF-8" });
         Assert.Contains("text Label: \"OPTIONEN\"", german.Out);
+        Assert.Contains("text BestScoreLabel: \"BESTES ERGEBNIS:\"", german.Out);
+        Assert.StartsWith("text BestScoreLabel: \"ЛУЧШИЙ РЕЗУЛЬТАТ:\"", german.Last("text BestScoreLabel:")); // Russian, chosen in Options
         Assert.Contains("langSet=1", File.ReadAllLines(Path.Combine(data, "playerprefs.txt")));
 
         var later = HostRun.Play(data, "wait 8;show", env: new Dictionary<string, string> { ["LANG"] = "C.UTF-8", ["LC_ALL"] = "C.UTF-8" });
-        Assert.Contains(" language=2 ", later.Last("save:"));
-        Assert.Contains("text Label: \"BEENDEN\"", later.Out);
+        Assert.Contains(" language=1 ", later.Last("save:"));
+        Assert.Contains("text Label: \"НАСТРОЙКИ\"", later.Out);
     }
 
     [Fact]
