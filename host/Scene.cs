@@ -14,5 +14,12 @@ static partial class Scene
     {
         BuildMenus();
         BuildGameplay();
+        // Every keyed text of both parts (Txt with a key) is joined to GUIManager's TranslateThis.
+        var tt = Gui.GetComponent<TranslateThis>();
+        foreach (var kv in tr)
+        {
+            typeof(TranslateThis).GetField("BUTTON_" + kv.Key).SetValue(tt, true);
+            typeof(TranslateThis).GetField("TRANSLATE_" + kv.Key).SetValue(tt, kv.Value.ToArray());
+        }
     }
 }

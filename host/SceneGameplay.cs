@@ -355,14 +355,12 @@ static partial class Scene
 
             var gui = Gui.gameGUI;
             var ers = g.endRoundScore = Obj("EndRoundScore", gui, 0, 1.6f);
-            var translate = Gui.GetComponent<TranslateThis>(); // the menus' translations: these two labels are TranslateThis's ROUNDSCORE and BESTSCORE
-            translate.BUTTON_ROUNDSCORE = translate.BUTTON_BESTSCORE = true;
-            translate.TRANSLATE_ROUNDSCORE = new[] { Txt("RoundScoreLabel", ers, 0, 0.5f, "") };
+            Scene.Txt("RoundScoreLabel", ers, "", 0, 0.5f, "ROUNDSCORE");
             g.playerLastRoundText = Txt("RoundScore", ers, 0, 0, "0");
             ers.SetActive(false);
             g.endRoundUIButtons = EndRoundButtons; g.pauseButton = PauseButton; // GUIManager's post-round buttons and pause button
             var best = Obj("BestScore", Gui.mainMenu, 0, -2.3f);
-            translate.TRANSLATE_BESTSCORE = new[] { Txt("BestScoreLabel", best, -0.8f, 0, "") };
+            Scene.Txt("BestScoreLabel", best, "", -0.8f, 0, "BESTSCORE");
             g.topScore01 = Txt("TopScore", best, 1.2f, 0, SaveManager.bestScore.ToString());
 
             Add<MoveCrosshair>(Crosshair);

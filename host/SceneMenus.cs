@@ -167,7 +167,7 @@ static partial class Scene
         var gui = Gui = Engine.Add<GUIManager>(gm);
         Engine.Add<InputManager>(gm).guiManager = gui;
         var ba = Engine.Add<ButtonActivators>(gm);
-        var tt = Engine.Add<TranslateThis>(gm);
+        Engine.Add<TranslateThis>(gm);
         gui.steamManager = steam;
         gui.GameMusicPlayer = Audio.GameMusicPlayer;
         gui.borderGraphicsMain = Spr("BorderGraphicsMain", gm);
@@ -267,11 +267,6 @@ static partial class Scene
         gui.upgradeMenuBack = Item("Back", um, 0, -2.8f, "BACK", "BACK");
 
         foreach (var g in new[] { mm, om, gg, pm, um }) g.SetActive(false);
-        foreach (var kv in tr)
-        {
-            typeof(TranslateThis).GetField("BUTTON_" + kv.Key).SetValue(tt, true);
-            typeof(TranslateThis).GetField("TRANSLATE_" + kv.Key).SetValue(tt, kv.Value.ToArray());
-        }
 
         // Attract-mode missiles behind the main menu.
         var boom = Engine.Prefab("Menu_MissileExplosion");
