@@ -1053,9 +1053,6 @@ public class Gameplay : MonoBehaviour {
 		
 	//Methods Functionality
 	public void RoundEnd() {
-        //save data on round end to ensure player does not lose points
-        SaveManager.SaveData();
-
         //Stop multi touches so player can not swipe on the game over screens
         Input.multiTouchEnabled = false;
 		//Set Music To Normal Pitch
@@ -1099,6 +1096,9 @@ public class Gameplay : MonoBehaviour {
         if (playerScore > SaveManager.bestScore) {
             SaveManager.bestScore = playerScore;
         }
+
+        //save data on round end to ensure player does not lose points
+        SaveManager.SaveData();
 
         topScore01.text = SaveManager.bestScore.ToString ();
 

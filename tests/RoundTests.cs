@@ -206,6 +206,9 @@ public class RoundTests
         Assert.Matches(" totalPoints=500 actualTotalPoints=500 bestScore=500 .* citiesLost=6 .* totalPointsEarned=500 ", All(run, "save:").Last());
         Assert.Contains("dat07=500", File.ReadAllLines(Path.Combine(data, "atarimc.sav")));
         Assert.Matches("(?s)^ mainMenu.*text TopScore: \"500\"", b.Last());
+        data = HostRun.NewData(); // a round ended by End Round and the game quit at its end screen: the next start keeps its points
+        HostRun.Play(data, Mouse + ";wait 5;click 0 1.5;wait 5;click 3 2.2;wait 2.5;" + End + "quit");
+        Assert.Contains(" totalPoints=50 actualTotalPoints=50 bestScore=50 ", HostRun.Play(data, "wait 8;show").Last("save:"));
     }
 
     [Fact]
