@@ -258,7 +258,7 @@ public class Gameplay : MonoBehaviour {
         if (gamePause && !gameUnPause) {
             Time.timeScale = 0; //enable pause
 			if (GameMusicPlayer.gameObject.GetComponent<AudioSource>().pitch >= 0.5) {
-				GameMusicPlayer.gameObject.GetComponent<AudioSource>().pitch -= (0.6f * (float)Time.unscaledDeltaTime);
+				GameMusicPlayer.gameObject.GetComponent<AudioSource>().pitch -= (0.6f * Time.unscaledDeltaTime);
 			}
             if (pauseButton.activeSelf) {
                 pauseButton.SetActive(false);
@@ -266,8 +266,8 @@ public class Gameplay : MonoBehaviour {
         } else //unpause at beginning or after the unpause started.
             if (gameUnPause && !GUIManager.endRound) {
             if (GameMusicPlayer.gameObject.GetComponent<AudioSource>().pitch <= 1.0f && !powerup07Active && !powerup05Active) { //magic number
-                Time.timeScale += 0.4f * (float)Time.unscaledDeltaTime;
-				GameMusicPlayer.gameObject.GetComponent<AudioSource>().pitch += 0.4f * (float)Time.unscaledDeltaTime;
+                Time.timeScale += 0.4f * Time.unscaledDeltaTime;
+				GameMusicPlayer.gameObject.GetComponent<AudioSource>().pitch += 0.4f * Time.unscaledDeltaTime;
             } else { //ok can unpause now
                 pauseButton.SetActive(true);
                 Time.timeScale = 1; //disable pause

@@ -251,7 +251,7 @@ public class UpgradeMenu : MonoBehaviour
 		if (SaveManager.upPowL < 5)
 		{
 			powerText.text = SaveManager.upPowLP.ToString() + " / " + level[SaveManager.upPowL].ToString();
-			powerXPBar.transform.localScale = new Vector3((float)SaveManager.upPowLP / level[SaveManager.upPowL] * 0.292f, powerXPBar.transform.localScale.y, powerXPBar.transform.localScale.z);
+			powerXPBar.transform.localScale = new Vector3(SaveManager.upPowLP / level[SaveManager.upPowL] * 0.292f, powerXPBar.transform.localScale.y, powerXPBar.transform.localScale.z);
 		}
 		else
 		{
@@ -263,7 +263,7 @@ public class UpgradeMenu : MonoBehaviour
 		if (SaveManager.upSpeL < 5)
 		{
 			speedText.text = SaveManager.upSpeLP.ToString() + " / " + level[SaveManager.upSpeL].ToString();
-			speedXPBar.transform.localScale = new Vector3((float)SaveManager.upSpeLP / level[SaveManager.upSpeL] * 0.292f, speedXPBar.transform.localScale.y, speedXPBar.transform.localScale.z);
+			speedXPBar.transform.localScale = new Vector3(SaveManager.upSpeLP / level[SaveManager.upSpeL] * 0.292f, speedXPBar.transform.localScale.y, speedXPBar.transform.localScale.z);
 		}
 		else
 		{
@@ -275,7 +275,7 @@ public class UpgradeMenu : MonoBehaviour
 		if (SaveManager.upRelL < 5)
 		{
 			reloadText.text = SaveManager.upRelLP.ToString() + " / " + level[SaveManager.upRelL].ToString();
-			reloadXPBar.transform.localScale = new Vector3((float)SaveManager.upRelLP / level[SaveManager.upRelL] * 0.292f, reloadXPBar.transform.localScale.y, reloadXPBar.transform.localScale.z);
+			reloadXPBar.transform.localScale = new Vector3(SaveManager.upRelLP / level[SaveManager.upRelL] * 0.292f, reloadXPBar.transform.localScale.y, reloadXPBar.transform.localScale.z);
 		}
 		else
 		{
@@ -287,7 +287,7 @@ public class UpgradeMenu : MonoBehaviour
 		if (SaveManager.upRebL < 5)
 		{
 			rebuildText.text = SaveManager.upRebLP.ToString() + " / " + level[SaveManager.upRebL].ToString();
-			rebuildXPBar.transform.localScale = new Vector3((float)SaveManager.upRebLP / level[SaveManager.upRebL] * 0.292f, rebuildXPBar.transform.localScale.y, rebuildXPBar.transform.localScale.z);
+			rebuildXPBar.transform.localScale = new Vector3(SaveManager.upRebLP / level[SaveManager.upRebL] * 0.292f, rebuildXPBar.transform.localScale.y, rebuildXPBar.transform.localScale.z);
 		}
 		else
 		{
