@@ -300,8 +300,8 @@ public class UpgradeMenu : MonoBehaviour
 		{
 			if (SaveManager.totalPoints > 0)
 			{
-				int num = (int)level[SaveManager.upPowL] - SaveManager.upPowLP;
-				if (SaveManager.totalPoints < num)
+				int pointsToNextLevel = (int)level[SaveManager.upPowL] - SaveManager.upPowLP;
+				if (SaveManager.totalPoints < pointsToNextLevel)
 				{
 					this.spendInPower = SaveManager.totalPoints;
 					this.spendPointsMultiplier = this.spendInPower / 60;
@@ -311,9 +311,9 @@ public class UpgradeMenu : MonoBehaviour
 					this.spendingInPower = true;
 					UpgradeMenu.spendPower = false;
 				}
-				else if (SaveManager.totalPoints >= num)
+				else if (SaveManager.totalPoints >= pointsToNextLevel)
 				{
-					this.spendInPower = num;
+					this.spendInPower = pointsToNextLevel;
 					this.spendPointsMultiplier = this.spendInPower / 60;
 					GUIManager.disableTouch = true;
 					AudioManager.Instance.PlayUpgrading();
@@ -382,8 +382,8 @@ public class UpgradeMenu : MonoBehaviour
 		{
 			if (SaveManager.totalPoints > 0)
 			{
-				int num2 = (int)level[SaveManager.upSpeL] - SaveManager.upSpeLP;
-				if (SaveManager.totalPoints < num2)
+				int pointsToNextLevel = (int)level[SaveManager.upSpeL] - SaveManager.upSpeLP;
+				if (SaveManager.totalPoints < pointsToNextLevel)
 				{
 					this.spendInSpeed = SaveManager.totalPoints;
 					this.spendPointsMultiplier = this.spendInSpeed / 60;
@@ -393,9 +393,9 @@ public class UpgradeMenu : MonoBehaviour
 					this.spendingInSpeed = true;
 					UpgradeMenu.spendSpeed = false;
 				}
-				else if (SaveManager.totalPoints >= num2)
+				else if (SaveManager.totalPoints >= pointsToNextLevel)
 				{
-					this.spendInSpeed = num2;
+					this.spendInSpeed = pointsToNextLevel;
 					this.spendPointsMultiplier = this.spendInSpeed / 60;
 					GUIManager.disableTouch = true;
 					AudioManager.Instance.PlayUpgrading();
@@ -464,8 +464,8 @@ public class UpgradeMenu : MonoBehaviour
 		{
 			if (SaveManager.totalPoints > 0)
 			{
-				int num3 = (int)level[SaveManager.upRelL] - SaveManager.upRelLP;
-				if (SaveManager.totalPoints < num3)
+				int pointsToNextLevel = (int)level[SaveManager.upRelL] - SaveManager.upRelLP;
+				if (SaveManager.totalPoints < pointsToNextLevel)
 				{
 					this.spendInReload = SaveManager.totalPoints;
 					this.spendPointsMultiplier = this.spendInReload / 60;
@@ -475,9 +475,9 @@ public class UpgradeMenu : MonoBehaviour
 					this.spendingInReload = true;
 					UpgradeMenu.spendReload = false;
 				}
-				else if (SaveManager.totalPoints >= num3)
+				else if (SaveManager.totalPoints >= pointsToNextLevel)
 				{
-					this.spendInReload = num3;
+					this.spendInReload = pointsToNextLevel;
 					this.spendPointsMultiplier = this.spendInReload / 60;
 					GUIManager.disableTouch = true;
 					AudioManager.Instance.PlayUpgrading();
@@ -546,8 +546,8 @@ public class UpgradeMenu : MonoBehaviour
 		{
 			if (SaveManager.totalPoints > 0)
 			{
-				int num4 = (int)level[SaveManager.upRebL] - SaveManager.upRebLP;
-				if (SaveManager.totalPoints < num4)
+				int pointsToNextLevel = (int)level[SaveManager.upRebL] - SaveManager.upRebLP;
+				if (SaveManager.totalPoints < pointsToNextLevel)
 				{
 					this.spendInRebuild = SaveManager.totalPoints;
 					this.spendPointsMultiplier = this.spendInRebuild / 60;
@@ -557,9 +557,9 @@ public class UpgradeMenu : MonoBehaviour
 					this.spendingInRebuild = true;
 					UpgradeMenu.spendRebuild = false;
 				}
-				else if (SaveManager.totalPoints >= num4)
+				else if (SaveManager.totalPoints >= pointsToNextLevel)
 				{
-					this.spendInRebuild = num4;
+					this.spendInRebuild = pointsToNextLevel;
 					this.spendPointsMultiplier = this.spendInRebuild / 60;
 					GUIManager.disableTouch = true;
 					AudioManager.Instance.PlayUpgrading();
