@@ -66,7 +66,7 @@ public class UpgradeMenuExpander : MonoBehaviour {
             {
                 if (power.transform.localScale.x <= highScale)
                 {
-                    power.transform.localScale = new Vector3(power.transform.localScale.x + (moveSpeed*Time.deltaTime*60f), power.transform.localScale.y + (moveSpeed * Time.deltaTime * 60f), 2.35f);
+                    power.transform.localScale = new Vector3(power.transform.localScale.x + (moveSpeed*Time.deltaTime*60f), power.transform.localScale.y + (moveSpeed * Time.deltaTime * 60f), sizeZ);
                 }
                 else
                 {
@@ -78,7 +78,7 @@ public class UpgradeMenuExpander : MonoBehaviour {
             {
                 if (power.transform.localScale.x >= lowScale)
                 {
-                    power.transform.localScale = new Vector3(power.transform.localScale.x - (moveSpeed * Time.deltaTime * 60f), power.transform.localScale.y - (moveSpeed * Time.deltaTime * 60f), 2.35f);
+                    power.transform.localScale = new Vector3(power.transform.localScale.x - (moveSpeed * Time.deltaTime * 60f), power.transform.localScale.y - (moveSpeed * Time.deltaTime * 60f), sizeZ);
                 }
                 else
                 {
@@ -108,7 +108,7 @@ public class UpgradeMenuExpander : MonoBehaviour {
             {
                 if (reload.transform.localScale.x <= highScale)
                 {
-                    reload.transform.localScale = new Vector3(reload.transform.localScale.x + (moveSpeed * Time.deltaTime * 60f), reload.transform.localScale.y + (moveSpeed * Time.deltaTime * 60f), 2.35f);
+                    reload.transform.localScale = new Vector3(reload.transform.localScale.x + (moveSpeed * Time.deltaTime * 60f), reload.transform.localScale.y + (moveSpeed * Time.deltaTime * 60f), sizeZ);
                 }
                 else
                 {
@@ -120,7 +120,7 @@ public class UpgradeMenuExpander : MonoBehaviour {
             {
                 if (reload.transform.localScale.x >= lowScale)
                 {
-                    reload.transform.localScale = new Vector3(reload.transform.localScale.x - (moveSpeed * Time.deltaTime * 60f), reload.transform.localScale.y - (moveSpeed * Time.deltaTime * 60f), 2.35f);
+                    reload.transform.localScale = new Vector3(reload.transform.localScale.x - (moveSpeed * Time.deltaTime * 60f), reload.transform.localScale.y - (moveSpeed * Time.deltaTime * 60f), sizeZ);
                 }
                 else
                 {
@@ -150,7 +150,7 @@ public class UpgradeMenuExpander : MonoBehaviour {
             {
                 if (speed.transform.localScale.x <= highScale)
                 {
-                    speed.transform.localScale = new Vector3(speed.transform.localScale.x + (moveSpeed * Time.deltaTime * 60f), speed.transform.localScale.y + (moveSpeed * Time.deltaTime * 60f), 2.35f);
+                    speed.transform.localScale = new Vector3(speed.transform.localScale.x + (moveSpeed * Time.deltaTime * 60f), speed.transform.localScale.y + (moveSpeed * Time.deltaTime * 60f), sizeZ);
                 }
                 else
                 {
@@ -162,7 +162,7 @@ public class UpgradeMenuExpander : MonoBehaviour {
             {
                 if (speed.transform.localScale.x >= lowScale)
                 {
-                    speed.transform.localScale = new Vector3(speed.transform.localScale.x - (moveSpeed * Time.deltaTime * 60f), speed.transform.localScale.y - (moveSpeed * Time.deltaTime * 60f), 2.35f);
+                    speed.transform.localScale = new Vector3(speed.transform.localScale.x - (moveSpeed * Time.deltaTime * 60f), speed.transform.localScale.y - (moveSpeed * Time.deltaTime * 60f), sizeZ);
                 }
                 else
                 {
@@ -192,7 +192,7 @@ public class UpgradeMenuExpander : MonoBehaviour {
             {
                 if (rebuild.transform.localScale.x <= highScale)
                 {
-                    rebuild.transform.localScale = new Vector3(rebuild.transform.localScale.x + (moveSpeed * Time.deltaTime * 60f), rebuild.transform.localScale.y + (moveSpeed * Time.deltaTime * 60f), 2.35f);
+                    rebuild.transform.localScale = new Vector3(rebuild.transform.localScale.x + (moveSpeed * Time.deltaTime * 60f), rebuild.transform.localScale.y + (moveSpeed * Time.deltaTime * 60f), sizeZ);
                 }
                 else
                 {
@@ -204,7 +204,7 @@ public class UpgradeMenuExpander : MonoBehaviour {
             {
                 if (rebuild.transform.localScale.x >= lowScale)
                 {
-                    rebuild.transform.localScale = new Vector3(rebuild.transform.localScale.x - (moveSpeed * Time.deltaTime * 60f), rebuild.transform.localScale.y - (moveSpeed * Time.deltaTime * 60f), 2.35f);
+                    rebuild.transform.localScale = new Vector3(rebuild.transform.localScale.x - (moveSpeed * Time.deltaTime * 60f), rebuild.transform.localScale.y - (moveSpeed * Time.deltaTime * 60f), sizeZ);
                 }
                 else
                 {
