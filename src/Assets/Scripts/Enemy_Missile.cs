@@ -72,11 +72,11 @@ public class Enemy_Missile : MonoBehaviour
             }
             //Rotating the missile towards the target
 
-            var angle = missile.transform.position - target.transform.position;
-             if (angle != Vector3.zero)
+            var direction = missile.transform.position - target.transform.position;
+             if (direction != Vector3.zero)
              {
-                var newAngle = Mathf.Atan2(angle.y, angle.x) * Mathf.Rad2Deg;
-                transform.rotation = Quaternion.AngleAxis(newAngle , Vector3.forward);
+                var angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
+                transform.rotation = Quaternion.AngleAxis(angle , Vector3.forward);
              }
              //Setting the X position for on screen indicator
              if (isExtraMissile == false && isPlaneBomb == false)
@@ -286,17 +286,17 @@ public class Enemy_Missile : MonoBehaviour
                 if (isLargeMissile)
                 {
                     //Destroy enemy missiles and instantiate special effects, score and transform the object on destroy
-                    GameObject enemyMissile = Instantiate(enemyMissileExplodeLarge, missile.transform.position, missile.transform.rotation);
+                    GameObject explosion = Instantiate(enemyMissileExplodeLarge, missile.transform.position, missile.transform.rotation);
 
                     if (multiplier == 0)
                     {
-                        enemyMissile.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = 0;
+                        explosion.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = 0;
                     }
 
                     else
                     {
-                        enemyMissile.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = multiplier + 1;
-                        enemyMissile.transform.parent = null;
+                        explosion.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = multiplier + 1;
+                        explosion.transform.parent = null;
                         scoreActual.scoreText = 50 * multiplier;
                         scoreActual.scoreSize = 0.5f * multiplier;
                         Gameplay.playerScore += 50 * multiplier;
@@ -308,17 +308,17 @@ public class Enemy_Missile : MonoBehaviour
                 //If a small missile...
                 else if (isSmallMissile)
                 {
-                    GameObject enemyMissile = Instantiate(enemyMissileExplodeSmall, missile.transform.position, missile.transform.rotation);
+                    GameObject explosion = Instantiate(enemyMissileExplodeSmall, missile.transform.position, missile.transform.rotation);
 
                     if (multiplier == 0)
                     {
-                        enemyMissile.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = 0;
+                        explosion.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = 0;
                     }
 
                     else
                     {
-                        enemyMissile.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = multiplier + 1;
-                        enemyMissile.transform.parent = null;
+                        explosion.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = multiplier + 1;
+                        explosion.transform.parent = null;
                         scoreActual.scoreText = 50 * multiplier;
                         scoreActual.scoreSize = 0.5f * multiplier;
                         SaveManager.missilesSmallDestroyed += 1;
@@ -329,17 +329,17 @@ public class Enemy_Missile : MonoBehaviour
                 //If a normal missile..
                 else
                 {
-                    GameObject enemyMissile = Instantiate(enemyMissileExplode, missile.transform.position, missile.transform.rotation);
+                    GameObject explosion = Instantiate(enemyMissileExplode, missile.transform.position, missile.transform.rotation);
 
                     if (multiplier == 0)
                     {
-                        enemyMissile.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = 0;
+                        explosion.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = 0;
                     }
 
                     else
                     {
-                        enemyMissile.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = multiplier + 1;
-                        enemyMissile.transform.parent = null;
+                        explosion.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = multiplier + 1;
+                        explosion.transform.parent = null;
                         scoreActual.scoreText = 25 * multiplier;
                         scoreActual.scoreSize = 0.25f * multiplier;
                         SaveManager.missilesDestroyed += 1;
@@ -388,9 +388,9 @@ public class Enemy_Missile : MonoBehaviour
             {
 
                 //Create one more explosion
-                GameObject enemyMissile = Instantiate(enemyMissileExplodeSmall, missile.transform.position, missile.transform.rotation);
-                enemyMissile.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = 0;
-                enemyMissile.transform.parent = null;
+                GameObject explosion = Instantiate(enemyMissileExplodeSmall, missile.transform.position, missile.transform.rotation);
+                explosion.GetComponentInChildren<Enemy_MissileExplosion>().multiplier = 0;
+                explosion.transform.parent = null;
                 
                 trail.GetComponent<FadeTrailThenDestroy>().enabled = true;
                 if (trailParticle.gameObject != null)
