@@ -71,15 +71,15 @@ public class Player_PowerupContainer : MonoBehaviour
 
 		if(left)
 		{
-			float x = Random.Range (3.5f, -1);
-			powerupContainer.transform.position = new Vector3 (Gameplay.leftScreenBound, x, 0);
-			target.transform.position = new Vector3 (Gameplay.rightScreenBound, x, 0);
+			float randomHeight = Random.Range (3.5f, -1);
+			powerupContainer.transform.position = new Vector3 (Gameplay.leftScreenBound, randomHeight, 0);
+			target.transform.position = new Vector3 (Gameplay.rightScreenBound, randomHeight, 0);
 		}
 		if(right)
 		{
-			float x = Random.Range (3.5f, -1);
-			powerupContainer.transform.position = new Vector3 (Gameplay.rightScreenBound, x, 0);
-			target.transform.position = new Vector3 (Gameplay.leftScreenBound, x, 0);
+			float randomHeight = Random.Range (3.5f, -1);
+			powerupContainer.transform.position = new Vector3 (Gameplay.rightScreenBound, randomHeight, 0);
+			target.transform.position = new Vector3 (Gameplay.leftScreenBound, randomHeight, 0);
 		}
 
 		// Find the distance from left to right screen bounds, and calculate how much the powerups must move per frame to cross this in "timeToCrossScreen" amount of seconds. 
