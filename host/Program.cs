@@ -23,6 +23,7 @@ static class Program
         Engine.Init(seed, data);
         Scene.Build();
         Engine.Step();
+        Scene.Gameplay.topScore01.text = SaveManager.bestScore.ToString(); // GUIManager.Start loaded the save in that first frame
 
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)

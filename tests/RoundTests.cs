@@ -208,7 +208,9 @@ public class RoundTests
         Assert.Matches("(?s)^ mainMenu.*text TopScore: \"500\"", b.Last());
         data = HostRun.NewData(); // a round ended by End Round and the game quit at its end screen: the next start keeps its points
         HostRun.Play(data, Mouse + ";wait 5;click 0 1.5;wait 5;click 3 2.2;wait 2.5;" + End + "quit");
-        Assert.Contains(" totalPoints=50 actualTotalPoints=50 bestScore=50 ", HostRun.Play(data, "wait 8;show").Last("save:"));
+        var again = HostRun.Play(data, "wait 8;show");
+        Assert.Contains(" totalPoints=50 actualTotalPoints=50 bestScore=50 ", again.Last("save:"));
+        Assert.StartsWith("text TopScore: \"50\"", again.Last("text TopScore")); // the main menu shows the saved best
     }
 
     [Fact]
