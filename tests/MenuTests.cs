@@ -38,6 +38,11 @@ public class MenuTests
 
         var again = HostRun.Play(data, "wait 1;show");
         Assert.Matches(" language=9 .* vibrate=1 .* audioVolume=0 .* musicVolume=0 ", again.Last("save:"));
+
+        // Up from Back reaches Vibrate, as down from Music does
+        var keys = HostRun.Play(HostRun.NewData(), Menu + "key down;wait 0.3;key return;wait 2;key up;wait 0.3;key return;wait 0.3;show");
+        Assert.Equal("highlighted: VibrateToggle", keys.Last("highlighted:"));
+        Assert.Matches(" vibrate=1 .* musicVolume=1 ", keys.Last("save:"));
     }
 
     [Fact]

@@ -157,6 +157,8 @@ public class RoundTests
         Assert.Equal(new[] { "ready LCR crosshair (0.00, 0.00)", "ready LCR crosshair (3.10, 1.90)", "ready LCR crosshair (6.04, 1.90)", // to the edge
             "ready LC- crosshair (6.04, 1.90)", "ready -CR crosshair (6.04, 1.90)", "ready --R crosshair (6.04, 1.90)", "ready LC- crosshair (6.04, 1.90)" }, r);
         Assert.Equal(4, Heard(run, "sound playerShoot")); // A: the nearest silo; X, Y, B: left, centre, right
+        var mouse = HostRun.Play(HostRun.NewData(), Keys + ";click 1 1;button A;click -1 1;wait 0.1;show"); // the mouse moved along x alone after A
+        Assert.Contains("crosshair (-1.00, 1.00)", mouse.Last("round:"));
     }
     [Fact]
     public void PKeyEscapeStartAndThePauseButtonStopTimeResumeBringsItBackEndRoundEndsTheRound()

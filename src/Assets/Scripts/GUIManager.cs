@@ -1107,6 +1107,10 @@ public class GUIManager : MonoBehaviour
                     resetFlash = true;
                     if (optionsMenuSelected == 7)
                     {
+                        optionsMenuSelected = 3;
+                    }
+                    else if (optionsMenuSelected == 3)
+                    {
                         optionsMenuSelected = 2;
                     }
                     else if (optionsMenuSelected == 2)
@@ -1136,6 +1140,10 @@ public class GUIManager : MonoBehaviour
                         optionsMenuSelected = 2;
                     }
                     else if (optionsMenuSelected == 2)
+                    {
+                        optionsMenuSelected = 3;
+                    }
+                    else if (optionsMenuSelected == 3)
                     {
                         optionsMenuSelected = 7;
                     }
@@ -1573,7 +1581,7 @@ public class GUIManager : MonoBehaviour
                 mouseVisible = true;
             }
         }
-        if (Input.GetAxis("Mouse X") != 0 && Input.GetAxis("Mouse Y") != 0) {
+        if (Input.GetAxis("Mouse X") != 0 || Input.GetAxis("Mouse Y") != 0) {
             usingTouch = true;
             usingController = false;
         }

@@ -104,7 +104,7 @@ public class InputManager : MonoBehaviour {
 
 	void GetTouches() {
 		foreach(Touch touch in Input.touches) {
-			inputPos = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
+			inputPos = Camera.main.ScreenToWorldPoint(touch.position);
 			inputPos.z = 0.0f;
 			
 			if(touch.phase == TouchPhase.Began && touch.phase != TouchPhase.Canceled) {
