@@ -249,7 +249,6 @@ static partial class Scene
             h.playerMissileExplosion = pBoom; h.trail = hm.trail; h.trailParticle = hm.particle;
 
             var cm = Mover("PlayerMissileChain", 0.15f, false);
-            Add<DestroyIfGameplayEnds>(cm.root); // its own Update only drops its target when the round ends
             var c = Add<Player_MissileChain>(cm.body);
             c.playerMissileExplosion = pBoom; c.trail = cm.trail; c.trailParticle = cm.particle;
             c.scoreActual = new ScoreExplode[9];

@@ -406,6 +406,7 @@ public class Gameplay : MonoBehaviour {
 								}
 							}
 
+							ignoreForNow = false;
 							powerupFingerDelay = 0.1f;
 						}
 					}

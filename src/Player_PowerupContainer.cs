@@ -40,6 +40,7 @@ public class Player_PowerupContainer : MonoBehaviour
 	public bool debugPower;
 	[SerializeField]float timeToCrossScreen = 18f;
 	public int debugType = 1;
+	bool hit;
 
 
 	// Use this for initialization
@@ -238,7 +239,7 @@ public class Player_PowerupContainer : MonoBehaviour
 						}
 						else if(powerupTypeStore == 5)
 						{
-							powerupType = 7;
+							powerupType = 1;
 						}
 						else
 						{
@@ -379,7 +380,7 @@ public class Player_PowerupContainer : MonoBehaviour
 		//COLLISION CHECK
 		//check for collision with Explosions and behave accordingly
 
-		if(other.gameObject.tag == "PlayerMissileExplosion" || other.gameObject.tag == "EnemyMissileExplosion")
+		if(hit == false && (other.gameObject.tag == "PlayerMissileExplosion" || other.gameObject.tag == "EnemyMissileExplosion"))
 		{
 			if(powerupType == 1)
 			{
@@ -455,6 +456,7 @@ public class Player_PowerupContainer : MonoBehaviour
 				
 			SaveManager.powerupsObtained++;
 			Destroy (powerupContainer.transform.parent.gameObject);
+			hit = true;
 			AudioManager.Instance.PlayPowerup();
 			CameraShakeNew.shakeSmall = true;
 		}

@@ -277,12 +277,13 @@ public class PowerupTests
     [Fact]
     public void PowerupsAreCaughtAndEachDoesItsPartTheTimedOnesForSevenSeconds()
     {
-        // 6 and 8 come only past 1500 points: two long rounds side by side, each catching what it has not caught
-        var runs = new[] { (12, 108), (7, 113) }.AsParallel().Select(r =>
+        // 6, 7 and 8 come only past 1500 points: two long rounds side by side, each catching what it has not caught
+        var runs = new[] { (24, 150), (17, 115) }.AsParallel().Select(r =>
         {
-            bool held = false; // rapid fire: the mouse held down a second
+            bool held = false, ended = false; // rapid fire: the mouse held down a second; the round ended while the chain missile flies
             var player = new Player(r.Item1).Type(Mouse).Defend(r.Item2, take: "12345678",
-                also: look => !held && look.Any(l => Regex.IsMatch(l, "^round:.*powerups \\[03")) && (held = true) ? "hold \"mouse 0\";wait 1;release \"mouse 0\"" : null);
+                also: look => !held && look.Any(l => Regex.IsMatch(l, "^round:.*powerups \\[03")) && (held = true) ? "hold \"mouse 0\";wait 1;release \"mouse 0\"" :
+                    !ended && look.Any(l => l.StartsWith("scripts:") && l.Contains("Player_MissileChain")) && (ended = true) ? End : null);
             return (player.Taken, run: player.Finish());
         }).ToArray();
         Assert.Equal("12345678", string.Concat(string.Concat(runs.Select(r => r.Taken)).Distinct().OrderBy(c => c)));
@@ -290,6 +291,7 @@ public class PowerupTests
         {
             Assert.Equal(taken.Length, Heard(run, "sound powerup"));
             Assert.Contains($" powerupsObtained={taken.Length} ", All(run, "save:").Last());
+            Assert.DoesNotContain("Player_MissileChain", All(run, "scripts:").Last()); // gone with the round
             var shots = All(run, "[").Where(l => l.EndsWith("playerShoot")).Select(l => Player.D(G(l, "\\[(.*)\\]"))).ToArray();
             Assert.Equal(taken.Contains('3'), shots.Any(t => shots.Count(u => u >= t && u < t + 1) >= 6)); // else 3 a second at most
             var on = All(run, "round:").Select(l => (t: Player.D(G(l, " time (\\S+)")), p: G(l, "powerups \\[(\\d*)"))).ToArray();
@@ -310,5 +312,21 @@ public class PowerupTests
         Assert.Matches("powerups \\[06\\][^\n]*\n(.*\n)*?scripts: .*Player_MissileHoming", all); // homing
         Assert.Matches("powerups \\[07\\].* enemy-speed 0.1.*\naudio: music \\S+ pitch 0.[6-8]", all); // slow motion, the music lower
         Assert.Contains("Player_MissileChain 1", all); // the chain missile
+        var early = new Player(7).Type(Mouse).Defend(20).Finish(); // below 1500 points the container swaps among 1-5 alone
+        Assert.DoesNotMatch("\npowerup Powerup0[6-8]", early.Out);
+    }
+
+    [Fact]
+    public void RapidFireFromTheControllerStillFiresXAfterA()
+    {
+        int stage = 0, shots = 0; // once rapid fire is on: stop clicking, then hold A, then X
+        new Player(12).Type(Mouse).Defend(75, spare: _ => stage > 0, take: "3", also: look =>
+        {
+            if (stage == 0 && look.Any(l => Regex.IsMatch(l, "^round:.*powerups \\[03"))) stage = 1;
+            else if (stage == 1) { stage = 2; return "hold \"A Button\";wait 0.2;release \"A Button\";hold \"X Button\";wait 1;release \"X Button\""; }
+            else if (stage == 2) { stage = 3; shots = look.Count(l => l.EndsWith("sound playerShoot")); }
+            return null;
+        }).Finish();
+        Assert.True(shots > 3, shots + " shots"); // A fires at most 3 in its 0.2 s
     }
 }

@@ -41,7 +41,7 @@ public class Player_MissileChain : MonoBehaviour {
 
 	void Update () {
 		if (Gameplay.gameOn == false) {
-			Destroy (target);
+			Destroy (missile.transform.parent.gameObject);
 		}
 		if (hp == 0) {
 			trail.gameObject.GetComponent<FadeTrailThenDestroy>().enabled = true;
