@@ -22,6 +22,7 @@ public class Enemy_Plane : MonoBehaviour
 
     float screenDistance;
     float speedPerFrame;
+    bool hit;
 
     void Start()
     {
@@ -181,7 +182,7 @@ public class Enemy_Plane : MonoBehaviour
     }
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "PlayerMissileExplosion" || other.gameObject.tag == "PlayerPowerup02Explosion" || other.gameObject.tag == "EnemyMissileExplosion")
+        if (hit == false && (other.gameObject.tag == "PlayerMissileExplosion" || other.gameObject.tag == "PlayerPowerup02Explosion" || other.gameObject.tag == "EnemyMissileExplosion"))
         {
             Instantiate(enemyPlaneExplode, enemyPlane.transform.position, enemyPlane.transform.rotation);
             if (bombSpawn01.activeSelf == true)
@@ -197,6 +198,7 @@ public class Enemy_Plane : MonoBehaviour
                 Instantiate(enemyPlaneExplodeSmall, bombSpawn03.transform.position, bombSpawn03.transform.rotation);
             }
             Destroy(enemyPlane.transform.parent.gameObject);
+            hit = true;
             AudioManager.Instance.PlayEnemyBiggerExplode();
             CameraShakeNew.shakeSmall = true;
             Gameplay.playerScore += 100;

@@ -23,6 +23,7 @@ public class Enemy_Scatterer : MonoBehaviour
 
     float screenDistance;
     float speedPerFrame;
+    bool hit;
 
     void Start()
     {
@@ -171,7 +172,7 @@ public class Enemy_Scatterer : MonoBehaviour
     }
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "PlayerMissileExplosion" || other.gameObject.tag == "PlayerPowerup02Explosion" || other.gameObject.tag == "EnemyMissileExplosion")
+        if (hit == false && (other.gameObject.tag == "PlayerMissileExplosion" || other.gameObject.tag == "PlayerPowerup02Explosion" || other.gameObject.tag == "EnemyMissileExplosion"))
         {
             Instantiate(enemyScattererExplode, enemyScatterer.transform.position, enemyScatterer.transform.rotation);
             if (bombSpawn01.activeSelf == true)
@@ -195,6 +196,7 @@ public class Enemy_Scatterer : MonoBehaviour
                 Instantiate(enemyScattererExplodeSmall, bombSpawn05.transform.position, bombSpawn05.transform.rotation);
             }
             Destroy(enemyScatterer.transform.parent.gameObject);
+            hit = true;
             AudioManager.Instance.PlayEnemyBiggerExplode();
             CameraShakeNew.shakeSmall = true;
             Gameplay.playerScore += 250;

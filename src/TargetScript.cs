@@ -6,6 +6,7 @@ public class TargetScript : MonoBehaviour
 	public GameObject targetExplodeCity;
 	public GameObject targetExplodeSilo;
 	public int targetNumber;
+	bool hit;
 
 	// Use this for initialization
 	void Start ()
@@ -39,7 +40,7 @@ public class TargetScript : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
     {
-		if(other.gameObject.tag == "Enemy" || other.gameObject.tag == "EnemyMissile" || other.gameObject.tag == "EnemyMissileExplosion")
+		if(hit == false && (other.gameObject.tag == "Enemy" || other.gameObject.tag == "EnemyMissile" || other.gameObject.tag == "EnemyMissileExplosion"))
         {
 
             if (targetNumber == 1)
@@ -100,6 +101,7 @@ public class TargetScript : MonoBehaviour
 			}
 
 			CameraShakeNew.shakeSmall = true;
+			hit = true;
 		}
 
 	}

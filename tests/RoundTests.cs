@@ -255,7 +255,7 @@ public class EnemyTests
     public void EnemiesComeInAllTheirKindsScoreChainAndDestroyWhatTheyReach()
     {
         // smart bombs come 80 s into a first round, the scatterer 125 s: a long round, played well
-        var run = new Player(1).Type(Mouse).Defend(130).Finish();
+        var run = new Player(2).Type(Mouse).Defend(130).Finish();
         var speeds = All(run, "round:").Select(l => Player.D(G(l, "enemy-speed (\\S+)"))).ToArray();
         Assert.True(speeds.Max() > speeds[0] + 0.1); // the waves speed up
         foreach (var kind in new[] { "EnemyMissile(", "EnemyMissileLarge", "EnemyMissileSmall", "EnemyMissileExtra", "EnemyPlane(", "PlaneBomb", "EnemySmartPlane", "ScattererBomb", "EnemySmartBomb" })
@@ -268,6 +268,28 @@ public class EnemyTests
         foreach (var e in new[] { "sound planeDropBombSplit", "sound smartBomb", "sound loseCity", "sound loseSilo", "steam achievement MC_achOutsmarted" })
             Assert.Contains(e, run.Out);
         Assert.Matches("view: camera \\((?!0.00, 0.00)[^)]*\\) shaking True", run.Out);
+    }
+
+    [Fact]
+    public void ASmartBombDodgesABlastAboveItDownwards()
+    {
+        // the first smart bomb is spared and a blast set off a little above where it will be: it must not slow down towards it
+        bool fired = false;
+        var fall = new List<(double t, double y)>();
+        new Player(1).Type(Mouse).Defend(86, spare: name => name.StartsWith("EnemySmartBomb") || fired, also: look =>
+        {
+            var b = look.Select(l => Regex.Match(l, "^enemy \\S+ EnemySmartBomb\\S* \\((\\S+), (\\S+)\\)")).FirstOrDefault(m => m.Success);
+            var round = look.First(l => l.StartsWith("round:"));
+            if (b == null || fall.Count > 12) return null;
+            double x = Player.D(b.Groups[1].Value), y = Player.D(b.Groups[2].Value), at = y;
+            if (fired) fall.Add((Player.D(G(round, " time (\\S+)")), y));
+            if (fired || y > 2.6) return null;
+            fired = true;
+            for (int i = 0; i < 3; i++) at = y - 1.5 * Player.D(G(round, "enemy-speed (\\S+)")) * (Math.Sqrt(x * x + (at + 2.8) * (at + 2.8)) / 4.5 + 0.1);
+            return string.Format(CultureInfo.InvariantCulture, "click {0:0.00} {1:0.00}", x, at + 0.9);
+        }).Finish();
+        Assert.Equal(13, fall.Count);
+        Assert.All(fall.Zip(fall.Skip(1), (p, q) => (q.y - p.y) / (q.t - p.t)), v => Assert.True(v < -0.9, v + " a second"));
     }
 
 }

@@ -40,7 +40,7 @@ public class Enemy_SmartBomb_Detector : MonoBehaviour
                 }
                 if (other.transform.position.y >= smartBomb.transform.localPosition.y)
                 {
-                    smartBomb.transform.localPosition = smartBomb.transform.localPosition + new Vector3(0, (speed), 0);
+                    smartBomb.transform.localPosition = smartBomb.transform.localPosition + new Vector3(0, (-speed), 0);
                 }
                 else
                 {
