@@ -674,8 +674,7 @@ public class Gameplay : MonoBehaviour {
 						rebuildAvailable = false;
 						rebuilding08particle.Stop ();
 						rebuildingCenterSilo = false;
-					}
-					if (rebuildingObject.transform.localPosition.y < 0) {
+					} else if (rebuildingObject.transform.localPosition.y < 0) {
 						if (missileSiloCenterTimer != 0) {
 							missileSiloCenterTimer = 0; //cant shoot till it is built
 						}
@@ -715,8 +714,7 @@ public class Gameplay : MonoBehaviour {
 						rebuildAvailable = false;
 						rebuilding07particle.Stop ();
 						rebuildingLeftSilo = false;
-					}
-					if (rebuildingObject.transform.localPosition.y < 0) {
+					} else if (rebuildingObject.transform.localPosition.y < 0) {
 						if (missileSiloLeftTimer != 0) {
 							missileSiloLeftTimer = 0; //cant shoot till it is built
 						}
@@ -756,8 +754,7 @@ public class Gameplay : MonoBehaviour {
 						rebuildAvailable = false;
 						rebuilding09particle.Stop ();
 						rebuildingRightSilo = false;
-					}
-					if (rebuildingObject.transform.localPosition.y < 0) {
+					} else if (rebuildingObject.transform.localPosition.y < 0) {
 						if (missileSiloRightTimer != 0) {
 							missileSiloRightTimer = 0; //cant shoot till it is built
 						}
