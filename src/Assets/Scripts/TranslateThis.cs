@@ -1111,7 +1111,7 @@ public class TranslateThis : MonoBehaviour {
 		///// DINGDONG /////
 		if (BUTTON_DINGDONG) {
 			string[] textDINGDONG = {
-				"DING-DONG", "БЫСТРО", "SCHNELL", "快速 推动", "TURBO", "TURBO", "TURBO", "TURBO", "デングドング ", "딩동"
+				"DING-DONG", "DING-DONG", "DING-DONG", "DING-DONG", "DING-DONG", "DING-DONG", "DING-DONG", "DING-DONG", "デングドング ", "딩동"
 			};
 			if (TRANSLATE_DINGDONG [0].text !=  textDINGDONG [SaveManager.language]) {
 				for (int i = 0; i < TRANSLATE_DINGDONG.Length; i++) {

@@ -18,7 +18,7 @@ public class SelectedFlashingSpecial : MonoBehaviour
         textMain = gameObject;
         textColor = textMain.GetComponent<TextMesh>().color;
         textColor.a = 1f;
-        textColor = textMain.GetComponent<TextMesh>().color;
+        textMain.GetComponent<TextMesh>().color = textColor;
     }
 	void Update()
 	{

@@ -35,28 +35,29 @@ public class ShrinkandDestroy : MonoBehaviour {
 		if (shrink == true) {
 			if (shrinkOnX == true){
 				if (thingToShrink.transform.localScale.x > 0) {
-					thingToShrink.transform.localScale -= new Vector3 (speed*Time.deltaTime, 0, 0);
+					thingToShrink.transform.localScale -= new Vector3 (Mathf.Min(speed*Time.deltaTime, thingToShrink.transform.localScale.x), 0, 0);
 				} else {
 					shrink = false;
 				}
 			}
 			if (shrinkOnY == true){
 				if (thingToShrink.transform.localScale.y > 0) {
-					thingToShrink.transform.localScale -= new Vector3 (0, speed*Time.deltaTime, 0);
+					thingToShrink.transform.localScale -= new Vector3 (0, Mathf.Min(speed*Time.deltaTime, thingToShrink.transform.localScale.y), 0);
 				} else {
 					shrink = false;
 				}
 			}
 			if (shrinkOnZ == true){
 				if (thingToShrink.transform.localScale.z > 0) {
-					thingToShrink.transform.localScale -= new Vector3 (0, 0, speed*Time.deltaTime);
+					thingToShrink.transform.localScale -= new Vector3 (0, 0, Mathf.Min(speed*Time.deltaTime, thingToShrink.transform.localScale.z));
 				} else {
 					shrink = false;
 				}
 			}
             if (shrinkOnAll == true) {
                 if (thingToShrink.transform.localScale.x > 0) {
-                    thingToShrink.transform.localScale -= new Vector3(speed * Time.deltaTime, speed * Time.deltaTime, speed * Time.deltaTime);
+                    float step = Mathf.Min(speed * Time.deltaTime, thingToShrink.transform.localScale.x);
+                    thingToShrink.transform.localScale -= new Vector3(step, step, step);
                 }
                 else {
                     shrink = false;

@@ -17,7 +17,7 @@ public class TextExpandFade: MonoBehaviour {
 	void Update () {
 		timer += Time.deltaTime;
 
-		toFlicker.transform.localScale += new Vector3(speed, speed, speed);
+		toFlicker.transform.localScale += new Vector3(speed * GUIManager.scaler, speed * GUIManager.scaler, speed * GUIManager.scaler);
 
 		if (timer > 1f) {
 			textColor.a -= Time.deltaTime;
